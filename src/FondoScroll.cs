@@ -1,7 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
-public enum ScrollDirection{LeftToRight, DownToUp, LeftToRightAndDownToUp}
 
 [System.Serializable]
 public partial class ShiftTexture : MonoBehaviour

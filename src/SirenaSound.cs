@@ -19,7 +19,7 @@ public class SirenaSound : MonoBehaviour
 	public void Update () 
 	{
 		if(!para)
-		if(Time.time >= 10) 
+		if(Time.timeSinceLevelLoad >= 10) 
 		{ 
 		Coche=EncuentraCocheCercano(); 
 		if(Coche)

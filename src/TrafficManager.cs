@@ -31,7 +31,7 @@ public class TrafficManager: MonoBehaviour
 		Instantiate(Peatones[j]);
 	}
 
-	public void Main () 
+	public void Start () 
 	{
 		//Función que llama cíclicamente cada cierto tiempo a InstanciaTráfico e InstanciaPeaton que hacen lo propios con coches y peatones
 		InvokeRepeating("InstanciaTrafico",0,time);//time para coches

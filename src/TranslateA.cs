@@ -21,7 +21,7 @@ public class TranslateA : MonoBehaviour
 	public void Update () 
 	{
 		//Control de velocidad
-		if(!Input.GetMouseButton(0) && speed<0.1f)
+		if(Input.GetMouseButton(0) && speed<0.1f)
 			{
 				if(flag2 == false) 
 				{ 
