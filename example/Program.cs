@@ -26,6 +26,7 @@ public static class Program
 			Play(words);
 			Status();
 		}
+		if (Host.quit) Console.WriteLine("the game quit");
 	}
 
 	static void Play (string[] w)
