@@ -32,6 +32,7 @@ public class NitroManager : MonoBehaviour
 	//Corrutina para parar el juego
 	public IEnumerator Pausa()
 	{
+		enabled = false;//Se para el Update para que la corrutina no se lance otra vez
 		Player.BroadcastMessage("ParaSonido");
 		yield return new WaitForSeconds(3);
 		Time.timeScale = 0.1F;

@@ -154,11 +154,10 @@ public class Player : MonoBehaviour
 		
 		Peaton=EncuentraPeatonCercano();
 		
-		if(Peaton)
-			if(Vector3.Distance(transform.position,Peaton.transform.position)< distanciaPeatones)
-				claxonGO.audio.volume =0.25f;
-			else
-				claxonGO.audio.volume =0;
+		if(Peaton && Vector3.Distance(transform.position,Peaton.transform.position)< distanciaPeatones)
+			claxonGO.audio.volume =0.25f;
+		else
+			claxonGO.audio.volume =0;
 	}
 	
 	//Al chocar el enfermo se para

@@ -42,6 +42,7 @@ public class RainManager : MonoBehaviour
 	public void Start ()
 	{
 		fogInit = RenderSettings.fogDensity;//Se obtiene la densidad de niebla inicial
+		rainFog = false;//Cada nivel empieza sin lluvia
 		StartCoroutine (WaitRain());//Se arranca la corrutina que espera para lanzar el efecto y mostrar el efecto
 	}
 	
@@ -85,8 +86,8 @@ public class RainManager : MonoBehaviour
 			RenderSettings.fogDensity = Mathf.Lerp (RenderSettings.fogDensity,fogMAX,timeChangeFog * Time.deltaTime);
 		else
 		{
-			RenderSettings.fogDensity = Mathf.Lerp (fogInit,RenderSettings.fogDensity,timeChangeFog * Time.deltaTime);
-			FX_Rain.audio.volume = Mathf.Lerp (0,FX_Rain.audio.volume,timeChangeFog * Time.deltaTime);
+			RenderSettings.fogDensity = Mathf.Lerp (RenderSettings.fogDensity,fogInit,timeChangeFog * Time.deltaTime);
+			FX_Rain.audio.volume = Mathf.Lerp (FX_Rain.audio.volume,0,timeChangeFog * Time.deltaTime);
 		}
 	}
 }

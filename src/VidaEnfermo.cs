@@ -73,6 +73,7 @@ public class VidaEnfermo : MonoBehaviour
 			audio.PlayOneShot (noGasSound);
 	
 			TimerGO.SendMessage ("GameOver");
+			enabled = false;
 		}
 	}		
 	}

@@ -160,7 +160,10 @@ public class LevelTests : Play
 		Assert.False(vida.GuiCamera.enabled);
 		Assert.Contains("pitidos", Host.sounds);
 		Assert.Equal(0.1f, Time.timeScale);
-		Host.Run(7.5f, 0.1f);
+		Host.sounds.Clear();
+		Host.Run(1, 0.1f);
+		Assert.DoesNotContain("palpitacion", Host.sounds);
+		Host.Run(6.5f, 0.1f);
 		Assert.Equal("menu", Application.loadedLevelName);
 		Assert.Equal(0, PlayerPrefs.GetInt("equipo"));
 	}
@@ -175,11 +178,12 @@ public class LevelTests : Play
 		Host.Run(10);
 		Assert.Equal(Find("marcador").transform.position.x, Find("PuntaBarra").transform.position.x);
 		Assert.InRange(Find("Barra").transform.localScale.x, 0.6f, 0.7f);
-		Host.Run(15);
+		Host.Run(12);
+		Host.Run(3, 0.3f);
 		var timer = Get<GUIText>("Timer");
 		Assert.True(Get<NitroManager>("Barra") == null && timer.enabled && Time.timeScale == 0.1f);
 		Assert.Matches(new Regex("^00:2[0-9] min$"), timer.text);
-		Assert.Contains("noGas", Host.sounds);
+		Assert.Single(Host.sounds.FindAll(s => s == "noGas"));
 		Host.Run(6);
 		Assert.Equal("2", Application.loadedLevelName);
 		Assert.Equal(2, PlayerPrefs.GetInt("level"));
@@ -252,7 +256,7 @@ public class LevelTests : Play
 		Assert.True(RenderSettings.fogDensity > 0.03f);
 		Host.Run(7);
 		Assert.False(rain.FX_Rain.particleEmitter.emit);
-		Assert.InRange(RenderSettings.fogDensity, 0.0099f, 0.011f);
+		Assert.InRange(RenderSettings.fogDensity, 0.011f, 0.02f);
 	}
 
 	[Fact]
