@@ -39,35 +39,30 @@ public class TranslateCar : MonoBehaviour
 
 		
 		if (chocado) {
-			float a = Mathf.PingPong(Time.time, 0.01f);
-			Quaternion j = transform.localRotation;
-			j.z = a;
-			transform.localRotation = j;
+			Quaternion rotZ = transform.localRotation;
+			rotZ.z = Mathf.PingPong(Time.time, 0.01f);
+			transform.localRotation = rotZ;
 
-			float x = Mathf.PingPong(Time.time, 0.1f);
-			Quaternion y = transform.localRotation;
-			y.x = x;
-			transform.localRotation = y;
+			Quaternion rotX = transform.localRotation;
+			rotX.x = Mathf.PingPong(Time.time, 0.1f);
+			transform.localRotation = rotX;
 
 			if (inverso)
 				transform.Translate (-Vector3.right * Time.deltaTime * (-speed-TranslateA.speed));
 		}
 		else
 		{
-			int z = 0;
-			Quaternion @as = transform.localRotation;
-			@as.z = z;
-			transform.localRotation = @as;
+			Quaternion rotZ = transform.localRotation;
+			rotZ.z = 0;
+			transform.localRotation = rotZ;
 	
-			int bo = 0;
-			Quaternion bp = transform.localRotation;
-			bp.x = bo;
-			transform.localRotation = bp;
+			Quaternion rotX = transform.localRotation;
+			rotX.x = 0;
+			transform.localRotation = rotX;
 	
-			float bq = YposicionInit;
-			Vector3 br = transform.localPosition;
-			br.y = bq;
-			transform.localPosition = br;
+			Vector3 posicion = transform.localPosition;
+			posicion.y = YposicionInit;
+			transform.localPosition = posicion;
 		}
 
 

@@ -27,20 +27,11 @@ public class TranslateCarMenu : MonoBehaviour
 
 		if(transform.position.z < -300)
 		{
-			float a = ZposicionInit;
-			Vector3 j = transform.position;
-			j.z = a;
-			transform.position= j;
-
-			float x = XposicionInit;
-			Vector3 y = transform.position;
-			y.x = x;
-			transform.position = y;
-				
-			float z = YposicionInit;
-			Vector3 @as = transform.position;
-			@as.y = z;
-			transform.position= @as;
+			Vector3 posicion = transform.position;
+			posicion.z = ZposicionInit;
+			posicion.x = XposicionInit;
+			posicion.y = YposicionInit;
+			transform.position = posicion;
 		}
 	
 	}

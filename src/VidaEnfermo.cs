@@ -52,10 +52,9 @@ public class VidaEnfermo : MonoBehaviour
 		marcaVida = vidaEnfermo / 100;
 		
 		
-		float a = marcaVida;
-		Vector3 i = transform.localScale;
-		i.x = a;
-		transform.localScale = i;
+		Vector3 escala = transform.localScale;
+		escala.x = marcaVida;
+		transform.localScale = escala;
 		
 		if (Time.time > next) {
 			next = Time.time + rate;
