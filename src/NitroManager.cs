@@ -9,7 +9,7 @@ public class NitroManager : MonoBehaviour
 	public GameObject Player, Hospital, TimerGO, NextLevelGO, VidaEnfermoGO;
 	public Camera Camara;
 	public GameObject GUICamara;
-	private float distancePolice,distanceMAX;
+	private float distanceHospital,distanceMAX;
 	
 	//Inicializaciones
 	public void Start () 
@@ -21,12 +21,12 @@ public class NitroManager : MonoBehaviour
 	
 	public void Update ()
 	{
-		distancePolice = (Vector3.Distance(this.Player.transform.position, Hospital.transform.position))/distanceMAX;
+		distanceHospital = (Vector3.Distance(this.Player.transform.position, Hospital.transform.position))/distanceMAX;
 		Vector3 escala = transform.localScale;
-		escala.x = distancePolice;
+		escala.x = distanceHospital;
 		transform.localScale = escala;
 		
-		if(!((distancePolice*distanceMAX)>30))
+		if(!((distanceHospital*distanceMAX)>30))
 			StartCoroutine(Pausa());
 	}
 	//Corrutina para parar el juego
