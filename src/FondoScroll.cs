@@ -22,8 +22,7 @@ public partial class ShiftTexture : MonoBehaviour
 	public void Start ()
 	{
 		// Toma el componente Renderer unido a el GameObject.
-		Renderer rend = null;
-		rend = (Renderer)GetComponent (typeof(Renderer));
+		Renderer rend = (Renderer)GetComponent (typeof(Renderer));
 		// Obtiene el material unido a el componente Renderer.
 		mat = rend.material;
 	}
@@ -31,7 +30,7 @@ public partial class ShiftTexture : MonoBehaviour
 	public void Update ()
 	{
 		// Calcula el cambio de movimiento de la textura
-		float offset = default(float);
+		float offset;
 		// Comprueba que exista el material
 		if (mat != null) {
 			// Speed is damping texture units per second, independent of frame rate. Damping 0.5 at

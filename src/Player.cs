@@ -117,13 +117,11 @@ public class Player : MonoBehaviour
 			
 			if(chocado)
 			{//Al chocar el enfermo tiembla (valores insignificantes y controlados) en sus ejes z y x 
-				float y= Mathf.PingPong(Time.time,0.01f);
 				Quaternion rotZ = transform.localRotation;
-				rotZ.z=y;
+				rotZ.z=Mathf.PingPong(Time.time,0.01f);
 				transform.localRotation=rotZ;
-				float yx= Mathf.PingPong(Time.time,0.1f);
 				Quaternion rotX = transform.localRotation;
-				rotX.x=yx;
+				rotX.x=Mathf.PingPong(Time.time,0.1f);
 				transform.localRotation=rotX;
 			}
 			else
@@ -146,9 +144,8 @@ public class Player : MonoBehaviour
 					TranslateA.speed+=100*Time.deltaTime;//La velocidad de cierre de nivel debe ser mayor
 					Velocimeter.frenandose=true;//Para que la velocidad no suba
 				}
-			float xFinal= Mathf.PingPong((float)1,0.9f);
 			Quaternion rotY = transform.localRotation;
-			rotY.y=xFinal;
+			rotY.y=Mathf.PingPong(1,0.9f);
 			transform.localRotation=rotY;
 		}		
 		
