@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-// J9 to J21: a running level (scene 2 is level "1").
+// A running level (scene 2 is level "1").
 public class LevelTests : Play
 {
 	static Transform Patient { get { return GameObject.FindWithTag("Player").transform; } }

@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// J1 to J8 and J22: loading, menu, screen buttons and credits.
+// Loading, menu, screen buttons and credits.
 public class MenuTests : Play
 {
 	[Fact]
